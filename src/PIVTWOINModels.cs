@@ -432,10 +432,10 @@ namespace PIVTBSGAPI.Models
         [JsonProperty("lopPensioenLeeftijdUrmVerwacht")]
         public decimal? lopPensioenLeeftijdUrmVerwacht { get; set; }
 
-        [JsonProperty("lopPensioenLeeftijdUrmOptimistisch ")]
+        [JsonProperty("lopPensioenLeeftijdUrmOptimistisch")]
         public decimal? lopPensioenLeeftijdUrmOptimistisch { get; set; }
 
-        [JsonProperty("lopPensioenLeeftijdUrmPessimistisch ")]
+        [JsonProperty("lopPensioenLeeftijdUrmPessimistisch")]
         public decimal? lopPensioenLeeftijdUrmPessimistisch { get; set; }
 
         [JsonProperty("lopScenariodatumUrmVerwacht")]
