@@ -73,6 +73,23 @@ namespace PIVTBSGAPI.Tests
         }
 
         /// <summary>
+        /// A participant as WingsConnect answers it, with a partner and the given participations.
+        /// </summary>
+        public static JObject Deelnemer(string bsn, params string[] deelnemingnummers)
+        {
+            JArray deelnemingen = new JArray();
+            foreach (string nummer in deelnemingnummers)
+                deelnemingen.Add(new JObject { ["deelnemingnummer"] = nummer, ["werkgever"] = "Werkgever " + nummer, ["datumVanaf"] = "2001-01-01" });
+            return new JObject
+            {
+                ["burgerservicenummer"] = bsn,
+                ["geslachtsnaam"] = "Jansen",
+                ["reglementairePartner"] = new JObject { ["burgerservicenummer"] = "987654321", ["geslachtsnaam"] = "Pietersen" },
+                ["deelnemingen"] = deelnemingen
+            };
+        }
+
+        /// <summary>
         /// A present-value record (geb766) as the back office answers it: the possibility flag, the
         /// type of scheme, four leaflet codes and five participation periods.
         /// </summary>
