@@ -61,7 +61,9 @@ namespace PIVTBSGAPI.Tests
         [Fact]
         public void PingAnswersPongWhileTheBackOfficeAnswersAnd500WhenItDoesNot()
         {
-            Assert.Equal("pong", (string)Json(service.Send(HttpMethod.Get, Fund + "/ping", token: null))["message"]);
+            // Each ping releases its connections to the back office, so the next ones are answered.
+            for (int i = 0; i < 3; i++)
+                Assert.Equal("pong", (string)Json(service.Send(HttpMethod.Get, Fund + "/ping", token: null))["message"]);
 
             service.StopWings();
             try

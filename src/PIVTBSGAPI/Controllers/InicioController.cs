@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Web.Http;
 using Common;
 using Newtonsoft.Json;
@@ -24,7 +25,7 @@ namespace PIVTBSGAPI.Controllers
 			HttpStatusCode httpStatusCode = HttpStatusCode.BadRequest;
 
 			// Zet standaardprotocol.
-			string dateTime = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ssZ");
+			string dateTime = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ");
 
 			// Haal headers op.
 			string impApiVersion = AlgemeneVerwerking.ZoekHeader(Request, "X-IMPLEMENTED-API-VERSION");
@@ -140,7 +141,7 @@ namespace PIVTBSGAPI.Controllers
 			// De bodytekst wordt alvast voorzien van fondscode.
 			string fondsCode = AlgemeneVerwerking.uNummer(fonds);
 																 // Zet standaardprotocol.
-			string dateTime = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ssZ");
+			string dateTime = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ");
 
 			// Haal headers op.
 			string impApiVersion = AlgemeneVerwerking.ZoekHeader(Request, "X-IMPLEMENTED-API-VERSION");
@@ -247,7 +248,7 @@ namespace PIVTBSGAPI.Controllers
 			string fondsCode = AlgemeneVerwerking.uNummer(fonds);
 
 			// Zet standaardprotocol.
-			string dateTime = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ssZ");
+			string dateTime = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ");
 
 			// Haal headers op.
 			string impApiVersion = AlgemeneVerwerking.ZoekHeader(Request, "X-IMPLEMENTED-API-VERSION");
@@ -302,10 +303,9 @@ namespace PIVTBSGAPI.Controllers
 			try
 			{
 				HttpContent content = Request.Content;
-				// Blocks on the async read. Invalid JSON goes to the catch, but an empty body
-				// deserializes to null and is passed on without being caught here.
+				// Blocks on the async read. Invalid JSON and an empty body go to the catch.
 				body = content.ReadAsStringAsync().Result;
-				cWRequest = JsonConvert.DeserializeObject <ContanteWaardeRequest>(body);
+				cWRequest = JsonConvert.DeserializeObject <ContanteWaardeRequest>(body) ?? throw new JsonSerializationException("Lege body");
 			}
 			catch (Exception ex)
 			{
@@ -405,7 +405,7 @@ namespace PIVTBSGAPI.Controllers
 			string fondsCode = AlgemeneVerwerking.uNummer(fonds);
 
 			// Zet standaardprotocol.
-			string dateTime = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ssZ");
+			string dateTime = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ");
 
 			// Haal headers op.
 			string impApiVersion = AlgemeneVerwerking.ZoekHeader(Request, "X-IMPLEMENTED-API-VERSION");
@@ -461,7 +461,7 @@ namespace PIVTBSGAPI.Controllers
 			{
 				HttpContent content = Request.Content;
 				body = content.ReadAsStringAsync().Result;
-                offerteRequest = JsonConvert.DeserializeObject<OfferteRequest>(body);
+                offerteRequest = JsonConvert.DeserializeObject<OfferteRequest>(body) ?? throw new JsonSerializationException("Lege body");
 			}
 			catch (Exception ex)
 			{
@@ -580,7 +580,7 @@ namespace PIVTBSGAPI.Controllers
 			WCAanroep wcAanroep = new WCAanroep();
 
 			// Zet standaardprotocol.
-			string dateTime = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ssZ");
+			string dateTime = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ");
 
 			// Haal headers op.
 			string impApiVersion = AlgemeneVerwerking.ZoekHeader(Request, "X-IMPLEMENTED-API-VERSION");
@@ -633,12 +633,14 @@ namespace PIVTBSGAPI.Controllers
 				body1 = content.ReadAsStringAsync().Result;
 
 				// Vervang lege JSON objecten door null
-				body1 = body1.Replace("{}", "null");
+				body1 = Regex.Replace(body1, "\"(?:[^\"\\\\]|\\\\.)*\"|\\{\\}", m => m.Value == "{}" ? "null" : m.Value);
 				JsonSerializerSettings jsonSettings = new JsonSerializerSettings
 				{
 					NullValueHandling = NullValueHandling.Ignore
 				};
 				request = JsonConvert.DeserializeObject<WaardeOverdrachtAcceptatie>(body1, jsonSettings);
+				if (request?.OntvangendFonds?.Deelneming == null || request.UitgaandFonds?.Deelneming == null)
+					throw new JsonSerializationException("Pensioenuitvoerder of deelneming ontbreekt");
 			}
 			catch (Exception ex)
 			{
@@ -713,20 +715,20 @@ namespace PIVTBSGAPI.Controllers
 			deelneming deelnemingQuery = null;
 
 			// All participations are walked without breaking, so with duplicate numbers the last
-			// match wins. Convert.ToInt32 makes "007" and "7" equal, but throws on non-numeric or
-			// out-of-range text, and that exception is not caught here.
+			// match wins. Numbers compare as integers, so "007" and "7" are equal; a non-numeric or
+			// out-of-range number in the body matches none.
 			foreach (deelneming d in wcDeelnemer.deelnemer.deelnemingen)
 			{
 				if (rol == eRol.OntvangendFonds)
 				{
-					if (Convert.ToInt32(d.deelnemingnummer) == Convert.ToInt32(request.OntvangendFonds.Deelneming.Deelnemingnummer))
+					if (int.TryParse(request.OntvangendFonds.Deelneming.Deelnemingnummer, out int nummer) && Convert.ToInt32(d.deelnemingnummer) == nummer)
 					{
 						deelnemingQuery = d;
 					}
 				}
 				else if (rol == eRol.UitgaandFonds)
 				{
-					if (Convert.ToInt32(d.deelnemingnummer) == Convert.ToInt32(request.UitgaandFonds.Deelneming.Deelnemingnummer))
+					if (int.TryParse(request.UitgaandFonds.Deelneming.Deelnemingnummer, out int nummer) && Convert.ToInt32(d.deelnemingnummer) == nummer)
 					{
 						deelnemingQuery = d;
 					}
@@ -812,7 +814,7 @@ namespace PIVTBSGAPI.Controllers
 			string fondsCode = AlgemeneVerwerking.uNummer(fonds);
 
 			// Zet standaardprotocol.
-			string dateTime = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ssZ");
+			string dateTime = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ");
 
 			// Haal headers op.
 			string impApiVersion = AlgemeneVerwerking.ZoekHeader(Request, "X-IMPLEMENTED-API-VERSION");

@@ -33,11 +33,10 @@ namespace PIVTBSGAPI.Proces
                 var httpRequest = (HttpWebRequest)HttpWebRequest.Create(url);
                 httpRequest.Method = "GET";
 
-                // The response is not disposed here, so the connection is held until it is
-                // collected.
-                httpResponse = (HttpWebResponse)httpRequest.GetResponse();
-
-                return httpResponse.StatusCode;
+                using (httpResponse = (HttpWebResponse)httpRequest.GetResponse())
+                {
+                    return httpResponse.StatusCode;
+                }
             }
             catch (Exception ex)
             {
@@ -96,6 +95,7 @@ namespace PIVTBSGAPI.Proces
                 if (httpResponse.StatusCode != HttpStatusCode.OK) //HTTP 200
                 {
                     //error 500
+                    httpResponse.Close();
                     Result.cwErrorCode = 500;
                     return Result;
                 }
@@ -247,6 +247,7 @@ namespace PIVTBSGAPI.Proces
                 if (httpResponse.StatusCode != HttpStatusCode.OK) //HTTP 200
                 {
                     //error 500
+                    httpResponse.Close();
                     Result.ofErrorCode = 500;
                     return Result;
                 }
