@@ -200,14 +200,14 @@ namespace PIVTBSGAPI.Controllers
 
 				// The logged status is fixed at 200 even though the response is sent with the
 				// internal 404.
-				Auditor.Handle("InicioController.GetDeelnemer", $"{bodyMessage.message}\r\nHttpstatus : {200}", eEventClass.Error, fonds, versie, bsn, correlationId);
+				Auditor.Handle("InicioController.GetDeelnemer", $"{bodyMessage.message}\r\nHttpstatus : 200", eEventClass.Error, fonds, versie, bsn, correlationId);
 			}
 			if (wcdeelnemer.httpStatusCode == HttpStatusCode.InternalServerError)
 			{
 				bodyMessage.message = "Er is iets fout gegaan bij het aanroepen van de interne api";
 				success = false;
 
-				Auditor.Handle("InicioController.GetDeelnemer", $"{bodyMessage.message} : \r\nHttpstatus : {500}", eEventClass.Exception, fonds, versie, bsn, correlationId);
+				Auditor.Handle("InicioController.GetDeelnemer", $"{bodyMessage.message} : \r\nHttpstatus : 500", eEventClass.Exception, fonds, versie, bsn, correlationId);
 			}
 
 			// The status code from the internal call is passed on unchanged, on both the success
@@ -873,8 +873,8 @@ namespace PIVTBSGAPI.Controllers
 			if (success)
 			{
 				// Ping de interne API (WingsConnect).
-				WCAanroep deelnemerRoep = new WCAanroep();
-				HttpStatusCode httpStatus = deelnemerRoep.WingsConnectPing();
+				WCAanroep wcAanroep = new WCAanroep();
+				HttpStatusCode httpStatus = wcAanroep.WingsConnectPing();
 				if (httpStatus != HttpStatusCode.OK)
 				{
 					httpStatusCode = HttpStatusCode.InternalServerError;
