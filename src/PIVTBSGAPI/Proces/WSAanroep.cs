@@ -6,7 +6,6 @@ using System.IO;
 
 using Common;
 using PIVTBSGAPI.Models;
-using PIVTBSGAPI.Proces;
 
 using Newtonsoft.Json;
 
@@ -77,7 +76,7 @@ namespace PIVTBSGAPI.Proces
             try
             {
                 String url = ConfigurationManager.AppSettings["ServerWingsServices"] + "/api/Wings/geb766pivt";
-                var data = JsonConvert.SerializeObject(sendWSgeb766).ToString();
+                var data = JsonConvert.SerializeObject(sendWSgeb766);
                 byte[] dataStream = Encoding.UTF8.GetBytes(data);
 
                 var httpRequest = (HttpWebRequest)HttpWebRequest.Create(url);
@@ -230,7 +229,7 @@ namespace PIVTBSGAPI.Proces
             {
                 //connect with Wings Services
                 String url = ConfigurationManager.AppSettings["ServerWingsServices"] + "/api/Wings/geb761pivt";
-                var data = JsonConvert.SerializeObject(sendWSgeb761).ToString();
+                var data = JsonConvert.SerializeObject(sendWSgeb761);
                 byte[] dataStream = Encoding.UTF8.GetBytes(data);
 
                 var httpRequest = (HttpWebRequest)HttpWebRequest.Create(url);
