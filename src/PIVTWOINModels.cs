@@ -293,10 +293,10 @@ namespace PIVTBSGAPI.Models
             // Codes other than "O" and "R" leave typePartnerpensioen null.
             switch (pWings.geb761pivt_np_type)
             {
-                case ("O"):
+                case "O":
                     parameters.typePartnerpensioen = "OpbouwBasis";
                     break;
-                case ("R"):
+                case "R":
                     parameters.typePartnerpensioen = "RisicoBasis";
                     break;
             }
