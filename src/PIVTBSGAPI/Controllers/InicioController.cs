@@ -621,7 +621,7 @@ namespace PIVTBSGAPI.Controllers
 
 			// Haal body op, begin met een default waarde.
 			WaardeOverdrachtAcceptatie request = new WaardeOverdrachtAcceptatie();
-			string body1 = "";
+			string body = "";
 
 			// Parse de waarden in de body
 			try
@@ -630,22 +630,22 @@ namespace PIVTBSGAPI.Controllers
 				// Blocks on the async read with .Result; a failure surfaces here as an exception
 				// and is turned into the 400 below.
 				HttpContent content = Request.Content;
-				body1 = content.ReadAsStringAsync().Result;
+				body = content.ReadAsStringAsync().Result;
 
 				// Vervang lege JSON objecten door null
-				body1 = Regex.Replace(body1, "\"(?:[^\"\\\\]|\\\\.)*\"|\\{\\}", m => m.Value == "{}" ? "null" : m.Value);
+				body = Regex.Replace(body, "\"(?:[^\"\\\\]|\\\\.)*\"|\\{\\}", m => m.Value == "{}" ? "null" : m.Value);
 				JsonSerializerSettings jsonSettings = new JsonSerializerSettings
 				{
 					NullValueHandling = NullValueHandling.Ignore
 				};
-				request = JsonConvert.DeserializeObject<WaardeOverdrachtAcceptatie>(body1, jsonSettings);
+				request = JsonConvert.DeserializeObject<WaardeOverdrachtAcceptatie>(body, jsonSettings);
 				if (request?.OntvangendFonds?.Deelneming == null || request.UitgaandFonds?.Deelneming == null)
 					throw new JsonSerializationException("Pensioenuitvoerder of deelneming ontbreekt");
 			}
 			catch (Exception ex)
 			{
 				Error httperror = new Error(fondsCode, "Er is iets misgegaan bij het lezen van de body", HttpStatusCode.BadRequest);
-				Auditor.Handle("InicioController.PostWaardeOverdracht", $"{httperror.message} : \r\nHttpstatus : {HttpStatusCode.BadRequest}\r\n{ex.Message}\r\n{ex.StackTrace}", eEventClass.Exception, fonds, versie, bsn, correlationId, body1);
+				Auditor.Handle("InicioController.PostWaardeOverdracht", $"{httperror.message} : \r\nHttpstatus : {HttpStatusCode.BadRequest}\r\n{ex.Message}\r\n{ex.StackTrace}", eEventClass.Exception, fonds, versie, bsn, correlationId, body);
 				HttpResponseMessage eresponse = Request.CreateResponse(HttpStatusCode.BadRequest, httperror);
 				eresponse.Headers.Add("X-GENERATED-DATETIME", dateTime);
 				eresponse.Headers.Add("X-IMPLEMENTED-API-VERSION", "3.2.0"); //** VERSION
@@ -679,7 +679,7 @@ namespace PIVTBSGAPI.Controllers
 				// A missing BSN in the body is logged separately but reported to the caller with
 				// the same text as a body read failure.
 				Error httperror = new Error(fondsCode, "Er is iets misgegaan bij het lezen van de body", HttpStatusCode.BadRequest);
-				Auditor.Handle("InicioController.PostWaardeOverdracht", $"Burgerservicenummer ontbreekt.\r\nHttpstatus : {HttpStatusCode.BadRequest}", eEventClass.Error, fonds, versie, bsn, correlationId, body1);
+				Auditor.Handle("InicioController.PostWaardeOverdracht", $"Burgerservicenummer ontbreekt.\r\nHttpstatus : {HttpStatusCode.BadRequest}", eEventClass.Error, fonds, versie, bsn, correlationId, body);
 				HttpResponseMessage eresponse7 = Request.CreateResponse(HttpStatusCode.BadRequest, httperror);
 				eresponse7.Headers.Add("X-GENERATED-DATETIME", dateTime);
 				eresponse7.Headers.Add("X-IMPLEMENTED-API-VERSION", "3.2.0"); //** VERSION
@@ -753,7 +753,7 @@ namespace PIVTBSGAPI.Controllers
 			if (rol == eRol.OntvangendFonds)
 			{
 				// Stuur Waardeoverdrachtacceptatie (inkomende wo) naar WO Wings.
-				HttpStatusCode httpStatus1 = wcAanroep.InkomendeWaardeOverdrachtAcceptatie(request, body1, correlationId);
+				HttpStatusCode httpStatus1 = wcAanroep.InkomendeWaardeOverdrachtAcceptatie(request, body, correlationId);
 				if (httpStatus1 != HttpStatusCode.OK)
 				{
 					Error httperror = new Error(fondsCode, "Fout interne verwerking.", HttpStatusCode.InternalServerError);
@@ -776,7 +776,7 @@ namespace PIVTBSGAPI.Controllers
 			}
 
 			// Stuur Waardeoverdrachtacceptatie (uitgaande wo) door.
-			HttpStatusCode httpStatus2 = wcAanroep.UitgaandeWaardeOverdrachtAcceptatie(request, body1, correlationId);
+			HttpStatusCode httpStatus2 = wcAanroep.UitgaandeWaardeOverdrachtAcceptatie(request, body, correlationId);
 			if (httpStatus2 != HttpStatusCode.OK)
 			{
 				Error httperror = new Error(fondsCode, "Internal API call failed.", HttpStatusCode.InternalServerError);
